@@ -43,6 +43,8 @@ namespace ReinforcedWeave
 
         void MainForm_Load(object sender, EventArgs e)
         {
+			data.Calculate();	//draw the plans of the first pattern and its status
+			RedrawPictures();
         }
 
         void button1_Click(object sender, EventArgs e)
@@ -129,13 +131,13 @@ namespace ReinforcedWeave
 				numericWarpCol.Value = data.matrixW1.Columns;
 			}
 			catch{}
-			checkThick.Checked = data.MakeThick;
 			numericThick.Maximum = data.matrixP1.Rows-1;
 			try
 			{
 				numericThick.Value = data.ThickCount;
 			}
 			catch{}
+			checkThick.Checked = data.MakeThick;
 			if(data.UsePegplan == true)
 			{
 				radioPegplan.Checked = true;
@@ -463,8 +465,8 @@ namespace ReinforcedWeave
 
 				Bitmap p2 = b.matrixP2.DrawMatrix(b.matrixP1);
 				PicPegTie.Image = p2;
-				PicPegTie.Height = h2.Height;
-				PicPegTie.Width = h2.Width;
+				PicPegTie.Height = p2.Height;
+				PicPegTie.Width = p2.Width;
 
 				Bitmap l2 = b.matrixL2.DrawMatrix(b.matrixL1);
 				PicTreadling.Image = l2;
@@ -485,8 +487,8 @@ namespace ReinforcedWeave
 
 				Bitmap p1 = b.matrixP1.DrawMatrix(null);
 				PicPegTie.Image = p1;
-				PicPegTie.Height = h1.Height;
-				PicPegTie.Width = h1.Width;
+				PicPegTie.Height = p1.Height;
+				PicPegTie.Width = p1.Width;
 
 				Bitmap l1 = b.matrixL1.DrawMatrix(null);
 				PicTreadling.Image = l1;
