@@ -397,6 +397,7 @@ namespace ReinforcedWeave
         void numericWeftRow_ValueChanged(object sender, EventArgs e)	//Event for changing number of weft
         {
 			data.matrixW1.Rows = Convert.ToInt32(numericWeftRow.Value); //change the value an recalculate
+			data.DrawFromWeave = true;		//the resized weave draft drives the plans
 			hasBeenModified = true;
 			data.Calculate();
 			RedrawPictures();
@@ -406,6 +407,7 @@ namespace ReinforcedWeave
         void numericWarpCol_ValueChanged(object sender, EventArgs e)	//Event for changing number of warps
         {
 			data.matrixW1.Columns = Convert.ToInt32(numericWarpCol.Value);
+			data.DrawFromWeave = true;		//the resized weave draft drives the plans
 			hasBeenModified = true;
 			data.Calculate();
 			RedrawPictures();
