@@ -54,7 +54,7 @@ namespace ReinforcedWeave
             // buttonOK
             // 
             this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.buttonOK.Location = new System.Drawing.Point(300, 92);
+            this.buttonOK.Location = new System.Drawing.Point(363, 92);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(75, 23);
             this.buttonOK.Text = "OK";
@@ -63,7 +63,7 @@ namespace ReinforcedWeave
             // AboutBox
             // 
             this.AcceptButton = this.buttonOK;
-            this.ClientSize = new System.Drawing.Size(387, 127);
+            this.ClientSize = new System.Drawing.Size(450, 127);
             this.Controls.Add(this.labelName);
             this.Controls.Add(this.labelVersion);
             this.Controls.Add(this.labelDescription);
