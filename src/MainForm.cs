@@ -119,26 +119,26 @@ namespace ReinforcedWeave
 			Stream stream = File.Open(nameForSave, FileMode.Open);
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter f = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 
-			data = (WeavePattern)f.Deserialize(stream);
+			WeavePattern opened = (WeavePattern)f.Deserialize(stream);	//controls are set while data holds the old pattern,
 			stream.Close();
 			try
 			{
-				numericWeftRow.Value = data.matrixW1.Rows;
+				numericWeftRow.Value = opened.matrixW1.Rows;
 			}
 			catch{}
 			try
 			{
-				numericWarpCol.Value = data.matrixW1.Columns;
+				numericWarpCol.Value = opened.matrixW1.Columns;
 			}
 			catch{}
-			numericThick.Maximum = data.matrixP1.Rows-1;
+			numericThick.Maximum = opened.matrixP1.Rows-1;
 			try
 			{
-				numericThick.Value = data.ThickCount;
+				numericThick.Value = opened.ThickCount;
 			}
 			catch{}
-			checkThick.Checked = data.MakeThick;
-			if(data.UsePegplan == true)
+			checkThick.Checked = opened.MakeThick;
+			if(opened.UsePegplan == true)
 			{
 				radioPegplan.Checked = true;
 			}
@@ -147,6 +147,7 @@ namespace ReinforcedWeave
 				radioTieUp.Checked = true;
 			}
 
+			data = opened;		//so their handlers leave the opened one as it was saved
 			data.Calculate();
             RedrawPictures();
 

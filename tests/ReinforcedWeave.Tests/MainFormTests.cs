@@ -66,6 +66,9 @@ namespace ReinforcedWeave.Tests
                 ClickCells(form, "PicDrawdown", Twill);
                 Get<NumericUpDown>(form, "numericThick").Value = 2;
                 Get<CheckBox>(form, "checkThick").Checked = true;
+                // an edit of the reinforced peg plan is saved with the pattern
+                ClickCell(form, "PicPegTie", 0, 0);
+                Assert.True(Data(form).matrixP2.GetElement(0, 0));
                 Set(form, "nameForSave", file);
                 Set(form, "hasNameForSave", true);
                 Get<ToolStripMenuItem>(form, "saveToolStripMenuItem").PerformClick();
@@ -77,7 +80,8 @@ namespace ReinforcedWeave.Tests
                 Get<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick();
                 Assert.Equal(2, Get<NumericUpDown>(form, "numericThick").Value);
                 Assert.True(Get<CheckBox>(form, "checkThick").Checked);
-                Assert.Equal("1110|0111|1011|1101", Str(Data(form).matrixW2));
+                Assert.True(Data(form).matrixP2.GetElement(0, 0));
+                Assert.Equal("1111|0111|1011|1101", Str(Data(form).matrixW2));
             }
         }
 
