@@ -259,7 +259,14 @@ namespace ReinforcedWeave
 			System.Diagnostics.Process Help = new System.Diagnostics.Process();		//Open help .chm file
 			Help.EnableRaisingEvents = false;
 			Help.StartInfo.FileName = "reinforcedweavehelp.chm";
-			Help.Start();
+			try
+			{
+				Help.Start();
+			}
+			catch(System.ComponentModel.Win32Exception)	//no shell viewer for documents (Mono on Linux)
+			{
+				System.Diagnostics.Process.Start("xdg-open", Help.StartInfo.FileName);
+			}
         }
 
         void aboutToolStripMenuItem_Click(object sender, EventArgs e)		//Help -> About menu button
