@@ -205,7 +205,16 @@ namespace ReinforcedWeave
 			if(res == DialogResult.OK)
 			{
 				nameForImpExp = dialogImport.FileName;
-				data.matrixW1 = new BinaryMatrix((Bitmap)System.Drawing.Image.FromFile(dialogImport.FileName), 300, 300);
+				Bitmap picture = (Bitmap)System.Drawing.Image.FromFile(dialogImport.FileName);
+				try
+				{
+					data.matrixW1 = new BinaryMatrix(picture, 300, 300);
+				}
+				catch		//the picture's size is refused, the pattern stays as it was
+				{
+					MessageBox.Show("The picture must be from 2x2 to 300x300 pixels.","Import",MessageBoxButtons.OK);
+					return ;
+				}
 				data.DrawFromWeave = true;		//update everything and redraw pictures
 				data.Calculate();
 				try

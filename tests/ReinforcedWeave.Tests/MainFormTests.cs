@@ -216,5 +216,24 @@ namespace ReinforcedWeave.Tests
             }
             Assert.ThrowsAny<Exception>(() => new BinaryMatrix(new Bitmap(301, 4), 300, 300));
         }
+
+        [Fact]
+        public void ImportOfATooSmallPictureIsRefusedAndTheDraftStays()
+        {
+            // no picture extension: Mono's file dialog stalls on a folder that holds pictures
+            string file = Path.Combine(NewFolder(), "dot.bin");
+            new Bitmap(1, 1).Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            using (MainForm form = ShowMainForm())
+            {
+                ClickCells(form, "PicDrawdown", Twill);
+                Set(form, "hasBeenModified", false);
+                Get<OpenFileDialog>(form, "dialogImport").FileName = file;
+                // the file dialog, then the message box
+                AcceptNextDialog(form, 2);
+                Get<ToolStripMenuItem>(form, "importToolStripMenuItem").PerformClick();
+                Assert.False(form.IsDisposed);
+                Assert.Equal(Twill, Str(Data(form).matrixW1));
+            }
+        }
     }
 }

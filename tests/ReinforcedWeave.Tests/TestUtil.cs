@@ -82,18 +82,21 @@ namespace ReinforcedWeave.Tests
                         ClickCell(form, picture, i, j);
         }
 
-        // Presses the default button of the next modal dialog, once its loop runs
-        public static void AcceptNextDialog(Form owner)
+        // Presses the default button of each of the next count modal dialogs, once its loop runs
+        public static void AcceptNextDialog(Form owner, int count = 1)
         {
+            Form accepted = null;
             Timer timer = new Timer();
             timer.Interval = 200;
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f != owner && f.AcceptButton != null)
+                    if (f != owner && f != accepted && f.AcceptButton != null)
                     {
-                        timer.Stop();
+                        if (--count == 0)
+                            timer.Stop();
+                        accepted = f;
                         f.AcceptButton.PerformClick();
                         return;
                     }
