@@ -114,13 +114,26 @@ namespace ReinforcedWeave
 				return ;
 			}
 
+			Stream stream = File.Open(dialogOpen.FileName, FileMode.Open);
+			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter f = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			f.Binder = new PatternBinder();		//build no object of a type that a pattern doesn't hold
+
+			WeavePattern opened;		//controls are set while data holds the old pattern,
+			try
+			{
+				opened = (WeavePattern)f.Deserialize(stream);
+			}
+			catch		//not a pattern file: the pattern and the name to save it under stay as they were
+			{
+				MessageBox.Show("The file is not a ReinforcedWeave pattern.","Open",MessageBoxButtons.OK);
+				return ;
+			}
+			finally
+			{
+				stream.Close();
+			}
 			nameForSave = dialogOpen.FileName;
 			hasNameForSave = true;
-			Stream stream = File.Open(nameForSave, FileMode.Open);
-			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter f = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-
-			WeavePattern opened = (WeavePattern)f.Deserialize(stream);	//controls are set while data holds the old pattern,
-			stream.Close();
 			try
 			{
 				numericWeftRow.Value = opened.matrixW1.Rows;
@@ -131,7 +144,7 @@ namespace ReinforcedWeave
 				numericWarpCol.Value = opened.matrixW1.Columns;
 			}
 			catch{}
-			numericThick.Maximum = opened.matrixP1.Rows-1;
+			numericThick.Maximum = Math.Max(opened.ThickCount, opened.matrixP1.Rows-1);	//room for the saved count
 			try
 			{
 				numericThick.Value = opened.ThickCount;

@@ -120,4 +120,20 @@ namespace ReinforcedWeave
             }
         }
     }
+
+    /// <summary>
+    /// A pattern file holds a WeavePattern and its BinaryMatrix plans; File > Open refuses any
+    /// other type before an object of it is built.
+    /// </summary>
+    class PatternBinder : System.Runtime.Serialization.SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            if (typeName != typeof(WeavePattern).FullName && typeName != typeof(BinaryMatrix).FullName)
+            {
+                throw (new System.Runtime.Serialization.SerializationException(typeName));
+            }
+            return (typeof(WeavePattern).Assembly.GetType(typeName));
+        }
+    }
 }

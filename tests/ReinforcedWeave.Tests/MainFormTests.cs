@@ -85,6 +85,38 @@ namespace ReinforcedWeave.Tests
             }
         }
 
+        [Serializable]
+        public class NotAPattern
+        {
+            public static bool Built;
+
+            [System.Runtime.Serialization.OnDeserialized]
+            void Deserialized(System.Runtime.Serialization.StreamingContext context)
+            {
+                Built = true;
+            }
+        }
+
+        [Fact]
+        public void OpenRefusesAFileThatHoldsNoPattern()
+        {
+            string file = Path.Combine(NewFolder(), "other.rwf");
+            using (Stream stream = File.Create(file))
+                new BinaryFormatter().Serialize(stream, new NotAPattern());
+            using (MainForm form = ShowMainForm())
+            {
+                ClickCells(form, "PicDrawdown", Twill);
+                Set(form, "hasBeenModified", false);
+                Get<OpenFileDialog>(form, "dialogOpen").FileName = file;
+                // the file dialog, then the message box
+                AcceptNextDialog(form, 2);
+                Get<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick();
+                Assert.False(NotAPattern.Built);
+                Assert.Equal(Twill, Str(Data(form).matrixW1));
+                Assert.Equal("", Get<string>(form, "nameForSave"));
+            }
+        }
+
         [Fact]
         public void DrawdownClickTogglesACellAndRecomputesThePlans()
         {
