@@ -62,6 +62,7 @@ namespace ReinforcedWeave
 				if(r == DialogResult.Yes)
 				{
 					saveToolStripMenuItem_Click(null,null);
+					return !hasBeenModified;		//false when the save dialog was cancelled
 				}
 				else if(r == DialogResult.Cancel)
 				{
@@ -190,8 +191,8 @@ namespace ReinforcedWeave
 			{
 				hasNameForSave = true;
 				nameForSave = dialogSave.FileName;
+				MakeSave();
 			}
-			MakeSave();
 		}
 
         private void MakeSave()				//saving helper function
@@ -202,8 +203,14 @@ namespace ReinforcedWeave
 			}
 			Stream stream = File.Open(nameForSave, FileMode.Create);
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter f = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-			f.Serialize(stream, data);
-			stream.Close();
+			try
+			{
+				f.Serialize(stream, data);
+			}
+			finally
+			{
+				stream.Close();
+			}
 
 			hasBeenModified = false;
 		}

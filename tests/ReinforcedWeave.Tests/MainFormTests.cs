@@ -234,6 +234,28 @@ namespace ReinforcedWeave.Tests
         }
 
         [Fact]
+        public void CancelledSaveDialogWritesNothingAndKeepsTheDraft()
+        {
+            string folder = NewFolder();
+            string file = Path.Combine(folder, "twill.rwf");
+            using (MainForm form = ShowMainForm())
+            {
+                ClickCells(form, "PicDrawdown", Twill);
+                Get<SaveFileDialog>(form, "dialogSave").InitialDirectory = folder;
+                // New asks to save the changes: Yes, then the save dialog is cancelled
+                AcceptNextDialog(form, 2, true);
+                Get<ToolStripMenuItem>(form, "newToolStripMenuItem").PerformClick();
+                Assert.Equal(Twill, Str(Data(form).matrixW1));
+
+                Set(form, "nameForSave", file);
+                Set(form, "hasNameForSave", true);
+                AcceptNextDialog(form, 1, true);
+                Get<ToolStripMenuItem>(form, "saveAsToolStripMenuItem").PerformClick();
+                Assert.False(File.Exists(file));
+            }
+        }
+
+        [Fact]
         public void ExportedPictureImportsAsTheSameDraft()
         {
             string file = Path.Combine(NewFolder(), "twill.bmp");

@@ -82,8 +82,9 @@ namespace ReinforcedWeave.Tests
                         ClickCell(form, picture, i, j);
         }
 
-        // Presses the default button of each of the next count modal dialogs, once its loop runs
-        public static void AcceptNextDialog(Form owner, int count = 1)
+        // Presses the default button of each of the next count modal dialogs, once its loop runs;
+        // with cancelLast, the last of them is cancelled instead
+        public static void AcceptNextDialog(Form owner, int count = 1, bool cancelLast = false)
         {
             Form accepted = null;
             Timer timer = new Timer();
@@ -97,7 +98,10 @@ namespace ReinforcedWeave.Tests
                         if (--count == 0)
                             timer.Stop();
                         accepted = f;
-                        f.AcceptButton.PerformClick();
+                        if (count == 0 && cancelLast)
+                            f.CancelButton.PerformClick();
+                        else
+                            f.AcceptButton.PerformClick();
                         return;
                     }
                 }
