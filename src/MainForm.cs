@@ -287,7 +287,7 @@ namespace ReinforcedWeave
         {
 			System.Diagnostics.Process Help = new System.Diagnostics.Process();		//Open help .chm file
 			Help.EnableRaisingEvents = false;
-			Help.StartInfo.FileName = "reinforcedweavehelp.chm";
+			Help.StartInfo.FileName = Path.Combine(Application.StartupPath, "reinforcedweavehelp.chm");	//beside the exe, whatever the working folder
 			try
 			{
 				Help.Start();
