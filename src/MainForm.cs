@@ -1214,13 +1214,13 @@ namespace ReinforcedWeave
             // 
             // dialogOpen
             // 
-            this.dialogOpen.DefaultExt = "ffw";
+            this.dialogOpen.DefaultExt = "rwf";
             this.dialogOpen.Filter = "ReinforcedWeave files|*.rwf|All files|*.*";
             this.dialogOpen.Title = "Open";
             // 
             // dialogSave
             // 
-            this.dialogSave.DefaultExt = "ffw";
+            this.dialogSave.DefaultExt = "rwf";
             this.dialogSave.Filter = "ReinforcedWeave files|*.rwf|All files|*.*";
             this.dialogSave.Title = "Save";
             // 
