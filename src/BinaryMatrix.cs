@@ -196,6 +196,9 @@ namespace ReinforcedWeave
 
             Bitmap _result = new Bitmap(_m.Columns * 10 + 1, _m.Rows * 10 + 1);
             Graphics _g = Graphics.FromImage(_result);
+            // One pen draws every cell border; the pen and the Graphics are disposed at the end.
+            Pen _p = new Pen(Color.Black);
+            _p.Width = 1;
             for (int i = 0; i < _m.Columns; i++)
             {
                 for (int j = 0; j < _m.Rows; j++)
@@ -218,14 +221,12 @@ namespace ReinforcedWeave
                     else
                         _b = Brushes.LightGray;
 
-                    // This creates a new Pen on every cell, and neither the pen nor the Graphics
-                    // is disposed here.
-                    Pen _p = new Pen(Color.Black);
-                    _p.Width = 1;
                     _g.DrawRectangle(_p, i * 10, j * 10, 10, 10);
                     _g.FillRectangle(_b, i * 10 + 1, j * 10 + 1, 9, 9);
                 }
             }
+            _p.Dispose();
+            _g.Dispose();
             return (_result);
         }
         /// <summary>
