@@ -414,7 +414,7 @@ namespace ReinforcedWeave
 			data.Calculate();
 			RedrawPictures();
         }
-        void radioMulitTreadling_CheckedChanged(object sender, EventArgs e)	//Opposite of radioSingleTreadling
+        void radioMultiTreadling_CheckedChanged(object sender, EventArgs e)	//Opposite of radioSingleTreadling
         {
 			if(radioMultiTreadling.Checked)
 			{
@@ -536,13 +536,13 @@ namespace ReinforcedWeave
 			}
 		}
 
-        private void PicDrawdown_MouseDown_1(object sender, MouseEventArgs e)
+        private void PicDrawdown_MouseDown(object sender, MouseEventArgs e)
         {
 			lastDrawdownX = e.X;				//remember last click event in canvas using coordinates
 			lastDrawdownY = e.Y;
         }
 
-        private void PicDrawdown_MouseUp_1(object sender, MouseEventArgs e)
+        private void PicDrawdown_MouseUp(object sender, MouseEventArgs e)
 		{
 					if (Math.Sqrt(Math.Pow(lastDrawdownX-e.X, 2) + Math.Pow(lastDrawdownY-e.Y, 2)) > 5)	//if mouse has moved (distance
 				return;							//measured by Pythagorean theorem, we don't generate event
@@ -944,7 +944,7 @@ namespace ReinforcedWeave
             this.radioMultiTreadling.TabStop = true;
             this.radioMultiTreadling.Text = "Multi";
             this.radioMultiTreadling.UseVisualStyleBackColor = true;
-            this.radioMultiTreadling.CheckedChanged += new System.EventHandler(this.radioMulitTreadling_CheckedChanged);
+            this.radioMultiTreadling.CheckedChanged += new System.EventHandler(this.radioMultiTreadling_CheckedChanged);
             // 
             // radioSingleTreadling
             // 
@@ -1172,8 +1172,8 @@ namespace ReinforcedWeave
             this.PicDrawdown.Size = new System.Drawing.Size(304, 200);
             this.PicDrawdown.TabIndex = 2;
             this.PicDrawdown.TabStop = false;
-            this.PicDrawdown.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PicDrawdown_MouseDown_1);
-            this.PicDrawdown.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PicDrawdown_MouseUp_1);
+            this.PicDrawdown.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PicDrawdown_MouseDown);
+            this.PicDrawdown.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PicDrawdown_MouseUp);
             // 
             // panelPegTie
             // 
