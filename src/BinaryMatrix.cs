@@ -183,27 +183,25 @@ namespace ReinforcedWeave
         /// </summary>
         public Bitmap DrawMatrix(BinaryMatrix compareMatrix)
         {
-            BinaryMatrix _m = this;
-
             if (compareMatrix != null)
             {
-                if (_m.Rows != compareMatrix.Rows || _m.Columns != compareMatrix.Columns)
+                if (Rows != compareMatrix.Rows || Columns != compareMatrix.Columns)
                 {
                     throw (new Exception());
                 }
             }
 
 
-            Bitmap _result = new Bitmap(_m.Columns * 10 + 1, _m.Rows * 10 + 1);
+            Bitmap _result = new Bitmap(Columns * 10 + 1, Rows * 10 + 1);
             Graphics _g = Graphics.FromImage(_result);
             // One pen draws every cell border; the pen and the Graphics are disposed at the end.
             Pen _p = new Pen(Color.Black);
             _p.Width = 1;
-            for (int i = 0; i < _m.Columns; i++)
+            for (int i = 0; i < Columns; i++)
             {
-                for (int j = 0; j < _m.Rows; j++)
+                for (int j = 0; j < Rows; j++)
                 {
-                    bool value = _m.GetElement(j, i);
+                    bool value = GetElement(j, i);
                     // Without a comparison matrix every set cell counts as matching and is drawn
                     // blue. HotPink marks cells set here but not in the comparison.
                     bool compare = true;
@@ -235,21 +233,19 @@ namespace ReinforcedWeave
         /// </summary>
         public Bitmap DrawMatrixAsPixels(BinaryMatrix compareMatrix)
         {
-            BinaryMatrix _m = this;
-
             if (compareMatrix != null)
             {
-                if (_m.Rows != compareMatrix.Rows || _m.Columns != compareMatrix.Columns)
+                if (Rows != compareMatrix.Rows || Columns != compareMatrix.Columns)
                 {
                     throw (new Exception());
                 }
             }
-            Bitmap _result = new Bitmap(_m.Columns, _m.Rows);
-            for (int i = 0; i < _m.Columns; i++)
+            Bitmap _result = new Bitmap(Columns, Rows);
+            for (int i = 0; i < Columns; i++)
             {
-                for (int j = 0; j < _m.Rows; j++)
+                for (int j = 0; j < Rows; j++)
                 {
-                    bool value = _m.GetElement(j, i);
+                    bool value = GetElement(j, i);
                     bool compare = true;
 
                     if (compareMatrix != null)

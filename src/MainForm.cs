@@ -486,50 +486,49 @@ namespace ReinforcedWeave
 
         private void RedrawPictures()	//recalculation function
 		{
-			WeavePattern b = data;
 			prepareStatusMessage();
 			statusBar.Items["statusText"].Text = statusMessage;	//everything is new -> we can check the pattern validity
 
 			if(radioPegplan.Checked && checkThick.Checked)		//if we are doing reinforced drawdown, we draw the reinforced version
 			{
-				Bitmap w2 = b.matrixW2.DrawMatrix(b.matrixW1);
+				Bitmap w2 = data.matrixW2.DrawMatrix(data.matrixW1);
 				PicDrawdown.Image = w2;
 				PicDrawdown.Height = w2.Height;		//resize the user canvas
 				PicDrawdown.Width = w2.Width;
 
-				Bitmap h2 = b.matrixH2.DrawMatrix(null);
-				PicThreading.Image = h2;			//we can use null as parameter when no cellColor is specified
+				Bitmap h2 = data.matrixH2.DrawMatrix(null);
+				PicThreading.Image = h2;			//null: no comparison matrix, no cell is marked
 				PicThreading.Height = h2.Height;
 				PicThreading.Width = h2.Width;
 
-				Bitmap p2 = b.matrixP2.DrawMatrix(b.matrixP1);
+				Bitmap p2 = data.matrixP2.DrawMatrix(data.matrixP1);
 				PicPegTie.Image = p2;
 				PicPegTie.Height = p2.Height;
 				PicPegTie.Width = p2.Width;
 
-				Bitmap l2 = b.matrixL2.DrawMatrix(b.matrixL1);
+				Bitmap l2 = data.matrixL2.DrawMatrix(data.matrixL1);
 				PicTreadling.Image = l2;
 				PicTreadling.Height = l2.Height;
 				PicTreadling.Width = l2.Width;
 			}
 			else								//normal mode, no reinforcemenet
 			{
-				Bitmap w1 = b.matrixW1.DrawMatrix(null);
+				Bitmap w1 = data.matrixW1.DrawMatrix(null);
 				PicDrawdown.Image = w1;
 				PicDrawdown.Height = w1.Height;		//resize the canvas
 				PicDrawdown.Width = w1.Width;
 
-				Bitmap h1 = b.matrixH1.DrawMatrix(null);
+				Bitmap h1 = data.matrixH1.DrawMatrix(null);
 				PicThreading.Image = h1;
 				PicThreading.Height = h1.Height;
 				PicThreading.Width = h1.Width;
 
-				Bitmap p1 = b.matrixP1.DrawMatrix(null);
+				Bitmap p1 = data.matrixP1.DrawMatrix(null);
 				PicPegTie.Image = p1;
 				PicPegTie.Height = p1.Height;
 				PicPegTie.Width = p1.Width;
 
-				Bitmap l1 = b.matrixL1.DrawMatrix(null);
+				Bitmap l1 = data.matrixL1.DrawMatrix(null);
 				PicTreadling.Image = l1;
 				PicTreadling.Height = l1.Height;
 				PicTreadling.Width = l1.Width;
