@@ -94,17 +94,17 @@ namespace ReinforcedWeave
             if (thickness < 1)
                 thickness = 1;
             BinaryMatrix _m = new BinaryMatrix(count, count);
-            int xx;
+            int row;
             for (int i = 0; i < count; i++)
             {
                 for (int j = 0; j < thickness; j++)
                 {
-                    xx = (count - 1 - i - j) % count;
+                    row = (count - 1 - i - j) % count;
                     // The C# % operator keeps the sign of the dividend, so a negative remainder is
                     // shifted back into 0..count-1. Example: count 4, i 3, j 1 gives -1, which
                     // maps to 3.
-                    if (xx < 0) xx += count;
-                    _m.SetElement(xx, i, true);
+                    if (row < 0) row += count;
+                    _m.SetElement(row, i, true);
                 }
             }
             if (thickness != 1)

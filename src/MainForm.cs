@@ -285,16 +285,16 @@ namespace ReinforcedWeave
 
         void contentsToolStripMenuItem_Click(object sender, EventArgs e)	//Help -> Contents menu button
         {
-			System.Diagnostics.Process Help = new System.Diagnostics.Process();		//Open help .chm file
-			Help.EnableRaisingEvents = false;
-			Help.StartInfo.FileName = Path.Combine(Application.StartupPath, "reinforcedweavehelp.chm");	//beside the exe, whatever the working folder
+			System.Diagnostics.Process help = new System.Diagnostics.Process();		//Open help .chm file
+			help.EnableRaisingEvents = false;
+			help.StartInfo.FileName = Path.Combine(Application.StartupPath, "reinforcedweavehelp.chm");	//beside the exe, whatever the working folder
 			try
 			{
-				Help.Start();
+				help.Start();
 			}
 			catch(System.ComponentModel.Win32Exception)	//no shell viewer for documents (Mono on Linux)
 			{
-				System.Diagnostics.Process.Start("xdg-open", Help.StartInfo.FileName);
+				System.Diagnostics.Process.Start("xdg-open", help.StartInfo.FileName);
 			}
         }
 
@@ -362,7 +362,7 @@ namespace ReinforcedWeave
 
         void radioPegplan_CheckedChanged(object sender, EventArgs e)
         {
-			bool tmp = data.DrawFromWeave;		//save old data setting (for cosmetics, may not be needed)
+			bool oldDrawFromWeave = data.DrawFromWeave;		//save old data setting (for cosmetics, may not be needed)
 			data.DrawFromWeave = true;
 			if(radioPegplan.Checked)
 			{
@@ -376,14 +376,14 @@ namespace ReinforcedWeave
 			data.ThickCount = Convert.ToInt32(numericThick.Value);
 
 			data.Calculate();	//recalculate everything
-			data.DrawFromWeave = tmp;	//restore old data (for cosmetics
+			data.DrawFromWeave = oldDrawFromWeave;	//restore old data (for cosmetics
 			hasBeenModified = true;
 			RedrawPictures();	//redraw everything
         }
 
         void radioTieUp_CheckedChanged(object sender, EventArgs e)		//has the same function for tie-up checkbox
         {
-			bool tmp = data.DrawFromWeave;
+			bool oldDrawFromWeave = data.DrawFromWeave;
 			data.DrawFromWeave = true;
 			if(radioTieUp.Checked)
 			{
@@ -395,7 +395,7 @@ namespace ReinforcedWeave
 			}
 
 			data.Calculate();
-			data.DrawFromWeave = tmp;
+			data.DrawFromWeave = oldDrawFromWeave;
 			hasBeenModified = true;
 			RedrawPictures();
         }
